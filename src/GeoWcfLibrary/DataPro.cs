@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 using GeoWcfLibrary.basic;
 using GeoWcfLibrary.ordroute;
@@ -14,8 +15,6 @@ namespace GeoWcfLibrary
         // Joins the last point g of the Track of order o, null when none.
         internal const string LastPoint = " LEFT JOIN LATERAL (SELECT g.lat, g.lng, g.gps_time FROM gps g WHERE " + OnTrack
             + " ORDER BY g.gps_time DESC LIMIT 1) g ON true";
-        const string OrderSql = "SELECT o.ord_id, o.pro_no, o.from_addr, o.to_addr, o.order_time, o.depart_time, o.arrive_time,"
-            + " g.lat, g.lng, g.gps_time FROM orders o" + LastPoint + " WHERE ";
 
         internal static List<GeoData> Track(string where, params object[] args)
         {
@@ -25,9 +24,8 @@ namespace GeoWcfLibrary
 
         internal static RouteOrd Order(string where, string key)
         {
-            List<RouteOrd> re = Db.Query<RouteOrd>("SELECT o.ord_id, o.pro_no, o.from_addr, o.from_lat, o.from_lng, o.to_addr, o.to_lat, o.to_lng,"
-                + " o.depart_time, o.arrive_time FROM orders o WHERE " + where, key);
-            return re.Count > 0 ? re[0] : null;
+            return Db.Query<RouteOrd>("SELECT o.ord_id, o.pro_no, o.from_addr, o.from_lat, o.from_lng, o.to_addr, o.to_lat, o.to_lng,"
+                + " o.depart_time, o.arrive_time FROM orders o WHERE " + where, key).FirstOrDefault();
         }
 
         // Haversine distance in km.
@@ -45,8 +43,8 @@ namespace GeoWcfLibrary
 
         static OrderData GetOrderData(string where, params object[] args)
         {
-            List<OrderData> re = Db.Query<OrderData>(OrderSql + where, args);
-            return re.Count > 0 ? re[0] : null;
+            return Db.Query<OrderData>("SELECT o.ord_id, o.pro_no, o.from_addr, o.to_addr, o.order_time, o.depart_time, o.arrive_time,"
+                + " g.lat, g.lng, g.gps_time FROM orders o" + LastPoint + " WHERE " + where, args).FirstOrDefault();
         }
 
         // The Track thinned to its first point and each point at least 1 km from the last point kept.
@@ -101,7 +99,7 @@ namespace GeoWcfLibrary
 
         public OrderData GetOrderInfoB(string proNo)
         {
-            OrderData re = GetOrderData(ByPro, proNo);
+            OrderData re = GetOrderDataByPro(proNo);
             return re;
         }
 

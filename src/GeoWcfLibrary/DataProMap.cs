@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 using GeoWcfLibrary.basic;
 namespace GeoWcfLibrary
@@ -25,8 +26,8 @@ namespace GeoWcfLibrary
 
         public DeptLocation GetDeptLocation(string deptid)
         {
-            List<DeptLocation> re = Db.Query<DeptLocation>("SELECT dept_id, dept_name, lat, lng FROM dept WHERE dept_id = @p0", deptid);
-            return re.Count > 0 ? re[0] : null;
+            DeptLocation re = Db.Query<DeptLocation>("SELECT dept_id, dept_name, lat, lng FROM dept WHERE dept_id = @p0", deptid).FirstOrDefault();
+            return re;
         }
     }
 
